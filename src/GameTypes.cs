@@ -28,6 +28,12 @@ public enum CardType {
 	BlackType
 }
 
+public enum CardPackIdx {
+	Pink,
+	Black,
+	Flower
+}
+
 /// <summary>
 /// With no access modifier this enum is internal.
 /// </summary>
@@ -44,6 +50,22 @@ public struct DataType {
 	/// public struct would not compile.
 	/// </summary>
 	public int nFormat;
+}
+
+/// <summary>
+/// Board layouts by dungeon; int constants so that they can be switch case labels.
+/// </summary>
+public static class eDungeonIdx {
+	public const int ED_CANDY = 0;
+	public const int ED_DOUGHNUT = 1;
+	public const int ED_COOKIE = 2;
+	public const int ED_HAMBURGER = 3;
+	public const int ED_JELLY = 4;
+	public const int ED_CHOCOLATE = 5;
+	public const int ED_ICE_CREAM = 6;
+	public const int ED_BREAD = 7;
+	public const int ED_MACARON = 8;
+	public const int ED_CAKE = 9;
 }
 
 public enum EffectMode {
@@ -104,10 +126,55 @@ public enum OrderProgress {
 	Failed
 }
 
+public enum PanelIdx {
+	StatusGift,
+	BasePiggy,
+	ItemPiggy
+}
+
+public enum PiggyBaseIdx {
+	StageScoreUp,
+	ExtendedCombo,
+	ComboScoreUp,
+	TicketCoolTimeDown,
+	ScoreBonus,
+	CoinBonus
+}
+
+/// <summary>
+/// Index of the gacha gift among the three timed gift buttons.
+/// </summary>
+public enum PiggyGachaIdx {
+	Gift = 1
+}
+
+public enum PiggyItemIdxRevise {
+	Joker,
+	AddDeckCard,
+	ShowDeckCard,
+	DeleteCard,
+	MixCard,
+	Restart
+}
+
+/// <summary>
+/// Index of the ticket gift among the three timed gift buttons.
+/// </summary>
+public enum PiggyTicketIdx {
+	Gift = 0
+}
+
 public enum PiggyType {
 	Base,
 	Gift,
 	Item
+}
+
+/// <summary>
+/// Index of the undo gift among the three timed gift buttons.
+/// </summary>
+public enum PiggyUndoIdx {
+	Gift = 2
 }
 
 public enum RewardType {

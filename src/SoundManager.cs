@@ -304,7 +304,7 @@ public class SoundManager : MonoBehaviour
 	IEnumerator VolumeControll( AudioSource TgtAudioSrcMgr, VolumeControllMode VolumeCtrlMode )
 	{
 		// This yield only pauses for one frame and does not end the coroutine.
-		if( VolumeCtrlMode == VolumeControllMode.Recover && fBGMMaxVolume == 0.0f ) yield return null;
+		if( VolumeCtrlMode == VolumeControllMode.Play && fBGMMaxVolume == 0.0f ) yield return null;
 
 		float fTgtVolume = fBGMMaxVolume;
 		// Steps by 0.02; for example a ceiling of 0.6 is reached from 0 in about 30 steps.
