@@ -283,6 +283,7 @@ public class GameScene
 		Mgr.CardPackScrollSnapMgr.arrImgRectTras = Many(5, p => (RectTransform)Mgr.arrCardPackObjMgr[p].transform);
 		Mgr.MyCardPackText = Txt("MyCardPack", CanvasObj);
 		Mgr.CardPackWarningTextObj = Txt("CardPackWarning", CanvasObj, "아직 얻지 못한 카드팩이에요. 기본 카드팩으로 모험해요.").gameObject;
+		Mgr.CardPackWarningTextObj.SetActive(false);
 		Mgr.WarningText = Txt("Warning", CanvasObj);
 		Btn("StartAdventure", CanvasObj, Mgr.OnClickStartGameButton, "모험하기");
 	}

@@ -56,3 +56,12 @@ public sealed class Play : IDisposable
 		try { Directory.Delete(strDataPath, true); } catch (IOException) { }
 	}
 }
+
+public static class Peek
+{
+	/// <summary>A private field of the game's own code, read as a test must.</summary>
+	public static T Field<T>(object Obj, string strName)
+	{
+		return (T)Obj.GetType().GetField(strName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Obj);
+	}
+}
