@@ -148,12 +148,13 @@ public static class Host
 	/// <summary>The cards on the table: face-up board cards by number, the hand card, the deck.</summary>
 	static string Board(GameScene Scene)
 	{
-		string Name(CardManager Card) => Card.IsCardOpen() ? (Card.IsJokerCard() ? "Joker" : "A23456789TJQK"[Card.GetCardNumber() - 1].ToString()) : "##";
+		string Number(CardManager Card) => Card.IsJokerCard() ? "Joker" : "A23456789TJQK"[Card.GetCardNumber() - 1].ToString();
+		string Name(CardManager Card) => Card.IsCardOpen() ? Number(Card) : "##";
 		var arrBoard = Scene.arrCard.Where(c => c.GetCardState() == CardState.Board).OrderBy(c => c.GetCardPosition().z).ThenBy(c => c.GetCardPosition().x);
 		CardManager Hand = Scene.arrCard.Where(c => c.GetCardState() == CardState.Current).OrderBy(c => c.GetCardPosition().y).LastOrDefault();
 		var arrDeck = Scene.arrCard.Where(c => c.GetCardState() == CardState.Deck).OrderBy(c => c.GetCardPosition().y).ToList();
 		return "  board: " + string.Join(" ", arrBoard.Select(c => c.GetCardIndex() + "=" + Name(c))) + "\n" +
-		       "  hand: " + (Hand == null ? "-" : Hand.GetCardIndex() + "=" + Name(Hand)) +
+		       "  hand: " + (Hand == null ? "-" : Hand.GetCardIndex() + "=" + Number(Hand)) +
 		       "   deck top: " + (arrDeck.Count == 0 ? "-" : arrDeck[arrDeck.Count - 1].GetCardIndex().ToString()) + " (" + arrDeck.Count + " cards)\n";
 	}
 }

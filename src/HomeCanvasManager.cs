@@ -65,9 +65,16 @@ public class HomeCanvasManager : MonoBehaviour
 
         // 이전 모험 인덱스 받아오기
         nCurDungeonIdx = GameDataMgr.GetLastDungeonIndex();
-        // Start indexes arrDungeonMapObjMgr with the saved dungeon index, so that index must be
-        // below the array length.
         nCurStageIdx = GameDataMgr.GetLastStageIndex();
+
+        // Reaching the maximum dungeon index means every dungeon is cleared; as in UpdateDungeonMap
+        // the view falls back to the last stage of the last real dungeon.
+        if (nCurDungeonIdx == GameDataMgr.GetMaximumDungeonIndex())
+        {
+            nCurDungeonIdx = GameDataMgr.GetMaximumDungeonIndex() - 1;
+            nCurStageIdx = GameDataMgr.GetMaximumStageIndex() - 1;
+            DungeonMapScrollSnapMgr.MoveAt(nCurDungeonIdx);
+        }
 
         // 던전 맵 오브젝트 매니저의 스테이지 
         string strStageInformation = (nCurDungeonIdx + 1).ToString() + "-" + (nCurStageIdx + 1).ToString() + " 스테이지";

@@ -195,6 +195,7 @@ public class TutorialCanvasManager : MonoBehaviour {
 		// Deactivating the canvas does not return. The step logic below still runs on this click.
 		if(bSkip) {
 			gameObject.SetActive(false);
+			GameMgr.SkipTutorial();
 		}
 
 		// These values follow the prompts that hand control to the practice board. The counter is

@@ -11,7 +11,13 @@ namespace UnityEngine.Events
 	{
 		List<UnityAction> arrListener = new List<UnityAction>();
 		public void AddListener(UnityAction act) { arrListener.Add(act); }
-		public void Invoke() { foreach (UnityAction act in arrListener.ToArray()) act(); }
+		public void Invoke()
+		{
+			foreach (UnityAction act in arrListener.ToArray())
+			{
+				try { act(); } catch (Exception e) { Engine.Report(e); }
+			}
+		}
 	}
 }
 
