@@ -272,6 +272,7 @@ public class StoreCanvasManager : MonoBehaviour
 
 				case 10:
 					GameDataMgr.BuyBWCardPack();
+					arrCardPackBuyBtnText[0].text = "구매 완료";
 					break;
 			}
 		}
