@@ -475,7 +475,7 @@ public class PiggySummaryPanelManager : MonoBehaviour
                 break;
             case (int)PanelIdx.ItemPiggy:
 
-                arrPanelBtnImage[(int)PanelIdx.ItemPiggy].sprite = arrPanelBtnSprite[(int)PanelIdx.ItemPiggy * 2];
+                arrPanelBtnImage[(int)PanelIdx.ItemPiggy].sprite = arrPanelBtnSprite[(int)PanelIdx.ItemPiggy * 2 + 1];
                 arrPanelBtnText[(int)PanelIdx.ItemPiggy].color = PanelAbleTextColor;
                 arrPanelTabObj[(int)PanelIdx.ItemPiggy].SetActive(true);
                 break;
