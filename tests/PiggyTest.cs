@@ -64,7 +64,9 @@ public class PiggyTest
 			Assert.Equal(strName, Info(play, 0));
 			Assert.Equal(Color.white.ToString(), play.Scene.PiggyCanvasMgr.arrPiggyObjMgr[nPiggy].GetComponentsInChildren<UnityEngine.UI.Image>()[1].color.ToString());
 			Assert.Contains("MyPiggy: 친구 피기 : 01 / 18", play.Screen);
-			Assert.True(play.Scene.SummaryPanelMgr.arrPanelTabObj[(int)play.Scene.GameDataMgr.GetPiggyTpye(nPiggy)].activeSelf);
+			PiggyType Type = play.Scene.GameDataMgr.GetPiggyTpye(nPiggy);
+			PanelIdx Tab = Type == PiggyType.Gift ? PanelIdx.StatusGift : Type == PiggyType.Base ? PanelIdx.BasePiggy : PanelIdx.ItemPiggy;
+			Assert.True(play.Scene.SummaryPanelMgr.arrPanelTabObj[(int)Tab].activeSelf);
 		}
 
 		using (Play play = InBook(() =>
