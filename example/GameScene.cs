@@ -18,6 +18,7 @@ public class GameScene
 	public TripeaksGameManager TripeaksGameMgr;
 	public BoardLocationManager BoardLocationMgr;
 	public CardManager[] arrCard = new CardManager[52];
+	public DestroyParticleController DestroyParticleCtrl;
 	public StartCanvasManager StartCanvasMgr;
 	public CommonCanvasManager CommonCanvasMgr;
 	public HomeCanvasManager HomeCanvasMgr;
@@ -141,6 +142,7 @@ public class GameScene
 		TripeaksGameMgr.GameBoardSpriteRenderer.sprite = Blank("GameBoard");
 		TripeaksGameMgr.arrBoardSprite = Many(10, i => Blank("Board" + i));
 		TripeaksGameMgr.TutorialBoardSprite = Blank("TutorialBoard");
+		DestroyParticleCtrl = Comp<ParticleSystem>("DestroyParticle", null).gameObject.AddComponent<DestroyParticleController>();
 		TripeaksGameMgr.CardParentObj = Obj("Cards");
 		for (int i = 0; i < arrCard.Length; i++)
 		{

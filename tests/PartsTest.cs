@@ -23,3 +23,46 @@ public class PartsTest
 		Assert.Equal(0, PlayerPrefs.GetInt("LastStage"));
 	}
 }
+
+public class EffectPartsTest
+{
+	[Fact]
+	public void DestroyParticleBurstsForTwoSeconds()
+	{
+		using Play play = Play.AtHome();
+		ParticleSystem Particle = play.Scene.DestroyParticleCtrl.GetComponent<ParticleSystem>();
+		Assert.False(Particle.isPlaying);
+		play.Scene.DestroyParticleCtrl.SetPosition(new Vector3(5f, 1f, 2f));
+		play.Scene.DestroyParticleCtrl.ShowDestoryCardParticle();
+		Assert.True(Particle.isPlaying);
+		Assert.Equal(new Vector3(5f, 1f, 2f), play.Scene.DestroyParticleCtrl.transform.position);
+		play.Wait(1.8f);
+		Assert.True(Particle.isPlaying);
+		play.Wait(0.4f);
+		Assert.False(Particle.isPlaying);
+	}
+
+	[Fact]
+	public void BoardPlayShowsTheDestroyEffectAndTheComboTextFades()
+	{
+		using Play play = Round.AtHome(0, 0);
+		Round.Start(play, 0, 0, 1);
+		GameCanvasManager Game = play.Scene.GameCanvasMgr;
+		while (Peek.Field<int>(play.Scene.TripeaksGameMgr, "nCombo") < 2)
+		{
+			int nCard = Round.Playable(play);
+			if (nCard < 0)
+			{
+				play.Do("touch " + System.Linq.Enumerable.Last(Round.Deck(play)));
+				continue;
+			}
+			play.Scene.arrCard[nCard].gameObject.SendMessage("OnMouseDown");
+			Assert.Contains(Game.DestroyEffectParentObj.GetComponentsInChildren<EffectImageManager>(), e => e.gameObject.activeSelf);
+			play.Wait(0.2f);
+		}
+		Assert.Contains("ComboText0: 2 콤보", play.Screen);
+		play.Wait(1.5f);
+		Assert.DoesNotContain("ComboText0:", play.Screen);
+		Assert.Empty(Game.DestroyEffectParentObj.GetComponentsInChildren<EffectImageManager>());
+	}
+}
