@@ -280,6 +280,7 @@ public class GameScene
 			CardPackObjManager Pack = Comp<CardPackObjManager>("CardPack" + p, PackPanelObj);
 			Pack.GameDataMgr = GameDataMgr;
 			Img("CardPack" + p + "Image", Pack.gameObject);
+			Txt("CardPack" + p + "Name", Pack.gameObject, new[] { "기본", "핑크", "블랙", "꽃", "흑백" }[p] + " 카드팩");
 			return Pack;
 		});
 		Mgr.CardPackScrollSnapMgr.arrImgRectTras = Many(5, p => (RectTransform)Mgr.arrCardPackObjMgr[p].transform);

@@ -128,11 +128,13 @@ public static class Host
 	public static string Screen(GameScene Scene)
 	{
 		StringBuilder sb = new StringBuilder();
+		// A list shows only the item at its centre; the others are scrolled out of sight.
+		var arrHidden = Scene.dicScroll.Values.SelectMany(Snap => Snap.arrImgRectTras.OrderBy(r => Math.Abs(r.position.x - Snap.CenterRectTrans.position.x)).Skip(1)).ToList();
 		foreach (GameObject CanvasObj in Scene.arrCanvasObj.Where(c => c.activeInHierarchy))
 		{
 			sb.AppendLine("== " + CanvasObj.name + " ==");
 			StringBuilder sbButton = new StringBuilder();
-			foreach (Behaviour Part in CanvasObj.GetComponentsInChildren<Behaviour>())
+			foreach (Behaviour Part in CanvasObj.GetComponentsInChildren<Behaviour>().Where(p => !arrHidden.Any(h => p.transform.IsChildOf(h))))
 			{
 				if (Part is Text Label && Label.enabled && Label.color.a > 0.01f && Label.text.Length > 0)
 					sb.AppendLine("  " + Label.name + ": " + Label.text.Replace("\n", " / "));
