@@ -120,7 +120,7 @@ public class SoundManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Skipped when music is off, so a Recover fade cannot raise the volume above the chosen zero.
+	/// Skipped when music is off, so a Play fade cannot raise the volume above the chosen zero.
 	/// </summary>
 	public void MainBGMVolumeControll( VolumeControllMode VolumeCtrlMode )
 	{
