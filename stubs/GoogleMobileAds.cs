@@ -21,11 +21,7 @@ namespace GoogleMobileAds.Api
 		internal static bool NoFill() => !string.IsNullOrEmpty(Environment.GetEnvironmentVariable("ADS_NO_FILL"));
 	}
 
-	public class Reward : EventArgs
-	{
-		public string Type = "reward";
-		public double Amount = 1;
-	}
+	public class Reward : EventArgs { }
 
 	public class AdFailedToLoadEventArgs : EventArgs
 	{
@@ -36,12 +32,12 @@ namespace GoogleMobileAds.Api
 
 	public class BannerView
 	{
-		public bool bLoaded, bShown, bDestroyed;
+		public bool bLoaded, bShown;
 		public BannerView(string strAdUnitId, AdSize size, AdPosition position) { }
 		public void LoadAd(AdRequest request) { bLoaded = !AdRequest.NoFill(); }
 		public void Show() { bShown = true; Console.WriteLine("[ads] banner shown"); }
 		public void Hide() { bShown = false; }
-		public void Destroy() { bShown = false; bDestroyed = true; }
+		public void Destroy() { bShown = false; }
 	}
 
 	public class InterstitialAd
@@ -50,7 +46,6 @@ namespace GoogleMobileAds.Api
 		bool bLoaded;
 		public InterstitialAd(string strAdUnitId) { }
 		public void LoadAd(AdRequest request) { bLoaded = !AdRequest.NoFill(); }
-		public bool IsLoaded() { return bLoaded; }
 		public void Show()
 		{
 			if (!bLoaded) return;

@@ -91,6 +91,5 @@ namespace UnityEngine
 		static System.Random Rng = new System.Random();
 		public static void InitState(int nSeed) { Rng = new System.Random(nSeed); }
 		public static int Range(int nMin, int nMax) => nMax <= nMin ? nMin : Rng.Next(nMin, nMax);
-		public static float Range(float fMin, float fMax) => fMin + (float)Rng.NextDouble() * (fMax - fMin);
 	}
 }
