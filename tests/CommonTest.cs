@@ -6,8 +6,6 @@ using Xunit;
 
 public class CommonTest
 {
-	static string LastSound(Play play) => play.Scene.SoundMgr.GameEffScrMgr.arrPlayedClip.Last().name;
-
 	[Fact]
 	public void TicketsRefillOnlineAndAtLaunch()
 	{
@@ -63,7 +61,7 @@ public class CommonTest
 			Assert.Contains("무료 입장권 소진", play.Screen);
 			play.Do("click FreeTicket");
 			Assert.Contains("FreeTicketMsg: 오늘은 여기까지만...", play.Screen);
-			Assert.Equal("ButtonError", LastSound(play));
+			Assert.Equal("ButtonError", play.LastSound);
 			Assert.Equal(15, play.Scene.GameDataMgr.GetNumberOfTicket());
 
 			play.Launch(() => PlayerPrefs.SetString("LastPlayDT", DateTime.Now.AddDays(-1).ToBinary().ToString()));
@@ -123,7 +121,7 @@ public class CommonTest
 		play.Scene.dicButton["Backup"].onClick.Invoke();
 		Assert.Equal("백업 중입니다.", play.Scene.CommonCanvasMgr.BackupText.text);
 		play.Scene.dicButton["CloseOption"].onClick.Invoke();
-		Assert.Equal("ButtonError", LastSound(play));
+		Assert.Equal("ButtonError", play.LastSound);
 		play.Wait(0.2f);
 		Assert.Contains("BackupMsg: 백업이 완료되었습니다.", play.Screen);
 		Assert.Contains("Coin#1#777#*", File.ReadAllText(Path.Combine(play.strDataPath, "SavedGame_GameData")));

@@ -16,8 +16,6 @@ public class ItemTest
 		});
 	}
 
-	static void Touch(Play play, int nCard) { play.Do("touch " + nCard); }
-	static void PlayOrDraw(Play play) { Touch(play, Round.Playable(play) >= 0 ? Round.Playable(play) : Round.Deck(play).Last()); }
 
 	[Fact]
 	public void ItemsAreLockedWithoutTheirPiggyAndJokerTakesAnyCard()
@@ -44,7 +42,7 @@ public class ItemTest
 			Assert.True(play.Scene.arrCard[nHand].IsJokerCard());
 			Assert.Equal("☆ 모든 아이템 사용하지 않고 클리어하기", play.Scene.GameCanvasMgr.arrMissionText[1].text);
 			int nCard = Round.Unplayable(play);
-			Touch(play, nCard);
+			Round.Touch(play, nCard);
 			Assert.Equal(nCard, Round.Hand(play));
 			Assert.False(play.Scene.arrCard[nHand].IsJokerCard());
 			Assert.Contains("does not answer", play.Do("click ItemJoker"));
@@ -63,10 +61,10 @@ public class ItemTest
 		Assert.Contains("ItemWarning2: 되돌리기 할 게 없어요...", play.Screen);
 		play.Wait(2.5f);
 
-		while (Round.Playable(play) < 0) Touch(play, Round.Deck(play).Last());
+		while (Round.Playable(play) < 0) Round.Touch(play, Round.Deck(play).Last());
 		int nScore = Peek.Field<int>(play.Scene.TripeaksGameMgr, "nScore");
 		int nCard = Round.Playable(play);
-		Touch(play, nCard);
+		Round.Touch(play, nCard);
 		play.Do("click ItemUndo");
 		Assert.Contains(nCard, Round.Board(play));
 		Assert.Equal(CardState.Board, play.Scene.arrCard[nCard].GetCardState());
@@ -75,12 +73,12 @@ public class ItemTest
 		Assert.Equal("4", play.Scene.GameCanvasMgr.UndoText.text);
 
 		int nDeck = Round.Deck(play).Count;
-		Touch(play, Round.Deck(play).Last());
+		Round.Touch(play, Round.Deck(play).Last());
 		play.Do("click ItemUndo");
 		Assert.Equal(nDeck, Round.Deck(play).Count);
 		Assert.Equal("남은 덱 카드 수 : " + nDeck + "장", play.Scene.GameCanvasMgr.RemainDeckCardText.text);
 
-		for (int i = 0; i < 3; i++) Touch(play, Round.Deck(play).Last());
+		for (int i = 0; i < 3; i++) Round.Touch(play, Round.Deck(play).Last());
 		nDeck = Round.Deck(play).Count;
 		play.Do("click ItemAddDeckCard");
 		Assert.Equal(nDeck + 3, Round.Deck(play).Count);
@@ -94,7 +92,7 @@ public class ItemTest
 		Assert.False(play.Scene.GameCanvasMgr.arrItemButton[2].enabled);
 
 		PlayerPrefs.SetInt("Undo", 1);
-		Touch(play, Round.Deck(play).Last());
+		Round.Touch(play, Round.Deck(play).Last());
 		play.Do("click ItemUndo");
 		Assert.Equal(0, play.Scene.GameDataMgr.GetNumberOfUndo());
 		Assert.Contains("does not answer", play.Do("click ItemUndo"));
@@ -110,7 +108,7 @@ public class ItemTest
 
 		play.Do("click ItemDeleteCard");
 		int nCard = Round.Unplayable(play);
-		Touch(play, nCard);
+		Round.Touch(play, nCard);
 		Assert.DoesNotContain(nCard, Round.Board(play));
 		Assert.Equal(CardState.Current, play.Scene.arrCard[nCard].GetCardState());
 		Assert.Equal(nHand, Round.Hand(play));

@@ -44,7 +44,7 @@ public class PiggyTest
 		using (Play play = InBook())
 		{
 			play.Do("click Gacha");
-			Assert.Equal("ButtonError", play.Scene.SoundMgr.GameEffScrMgr.arrPlayedClip.Last().name);
+			Assert.Equal("ButtonError", play.LastSound);
 			Assert.False(play.Scene.PiggyCanvasMgr.GachaPanelObj.activeSelf);
 
 			PlayerPrefs.SetInt("Gacha", 1);

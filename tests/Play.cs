@@ -36,6 +36,7 @@ public sealed class Play : IDisposable
 	public string Do(string strCommand) { return Host.Command(Scene, strCommand); }
 	public string Screen => Host.Screen(Scene);
 	public void Wait(float fSeconds) { Engine.Run(fSeconds); }
+	public string LastSound => Scene.SoundMgr.GameEffScrMgr.arrPlayedClip[Scene.SoundMgr.GameEffScrMgr.arrPlayedClip.Count - 1].name;
 
 	/// <summary>A guest who has played before (no tutorial), on the home screen.</summary>
 	public static Play AtHome(Action Before = null)

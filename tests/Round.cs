@@ -10,6 +10,8 @@ public static class Round
 	public static int Hand(Play play) => Peek.Field<List<int>>(play.Scene.TripeaksGameMgr, "CurrentCardIdxList").Last();
 	public static int Number(Play play, int nCard) => play.Scene.arrCard[nCard].GetCardNumber();
 
+	public static void Touch(Play play, int nCard) { play.Do("touch " + nCard); }
+
 	public static bool Fits(int nHand, int nBoard) => System.Math.Abs(nHand - nBoard) == 1 || System.Math.Abs(nHand - nBoard) == 12;
 
 	/// <summary>An open board card that fits the hand card, or -1.</summary>

@@ -6,7 +6,6 @@ public class RoundTest
 {
 	const int WIN = 1, LOSE = 4;
 
-	static void Touch(Play play, int nCard) { play.Do("touch " + nCard); }
 	static int Private(Play play, string strName) => Peek.Field<int>(play.Scene.TripeaksGameMgr, strName);
 
 	[Fact]
@@ -74,11 +73,11 @@ public class RoundTest
 			int nCard = Round.Playable(play);
 			if (nCard < 0)
 			{
-				Touch(play, Round.Deck(play).Last());
+				Round.Touch(play, Round.Deck(play).Last());
 				continue;
 			}
 			int nScore = Private(play, "nScore"), nCoin = Private(play, "nCoin");
-			Touch(play, nCard);
+			Round.Touch(play, nCard);
 			int nCombo = Private(play, "nCombo");
 			Assert.Equal(nCard, Round.Hand(play));
 			Assert.Equal(nScore + nBase + (nCombo - 1) * nComboStep, Private(play, "nScore"));
@@ -96,7 +95,7 @@ public class RoundTest
 		Assert.Equal("★ 한번도 실수하지 않고 클리어하기", play.Scene.GameCanvasMgr.arrMissionText[1].text);
 		Assert.Equal("★ 60초 안에 보드 클리어하기", play.Scene.GameCanvasMgr.arrMissionText[2].text);
 		int nCard = Round.Playable(play);
-		Touch(play, nCard);
+		Round.Touch(play, nCard);
 		int nWrong = Round.Unplayable(play);
 		play.Scene.arrCard[nWrong].gameObject.SendMessage("OnMouseDown");
 		Assert.Equal(355.5f, play.Scene.arrCard[nWrong].transform.rotation.eulerAngles.y);
@@ -115,7 +114,7 @@ public class RoundTest
 		Round.Start(play, 1, 4, WIN);
 		Assert.Equal("★ 덱 카드 7장 이상 남기기", play.Scene.GameCanvasMgr.arrMissionText[1].text);
 		int nUnder = Round.Deck(play)[0];
-		Touch(play, nUnder);
+		Round.Touch(play, nUnder);
 		Assert.Equal(CardState.Deck, play.Scene.arrCard[nUnder].GetCardState());
 
 		int nMissed = Round.Playable(play);
@@ -126,9 +125,9 @@ public class RoundTest
 		Assert.Equal(nTop, Round.Hand(play));
 		Assert.Equal("남은 덱 카드 수 : 26장", play.Scene.GameCanvasMgr.RemainDeckCardText.text);
 
-		while (Round.Deck(play).Count >= 7) Touch(play, Round.Deck(play).Last());
+		while (Round.Deck(play).Count >= 7) Round.Touch(play, Round.Deck(play).Last());
 		Assert.Equal("☆ 덱 카드 7장 이상 남기기", play.Scene.GameCanvasMgr.arrMissionText[1].text);
-		while (Round.Deck(play).Count > 0) Touch(play, Round.Deck(play).Last());
+		while (Round.Deck(play).Count > 0) Round.Touch(play, Round.Deck(play).Last());
 		if (Round.Playable(play) < 0) Assert.True(play.Scene.GameCanvasMgr.GameOverMsgObj.activeSelf);
 		Round.PlayOut(play);
 		Assert.Equal("스테이지 클리어 실패...", play.Scene.GameCanvasMgr.GameOverTitleText.text);
@@ -139,8 +138,8 @@ public class RoundTest
 	{
 		using Play play = Round.AtHome(0, 0);
 		Round.Start(play, 0, 0, WIN);
-		while (Round.Playable(play) < 0) Touch(play, Round.Deck(play).Last());
-		Touch(play, Round.Playable(play));
+		while (Round.Playable(play) < 0) Round.Touch(play, Round.Deck(play).Last());
+		Round.Touch(play, Round.Playable(play));
 		Assert.Equal(1, Private(play, "nCombo"));
 		play.Wait(0.9f);
 		Assert.Equal(1, Private(play, "nCombo"));
@@ -150,8 +149,8 @@ public class RoundTest
 		play.Launch(() => { PlayerPrefs.SetInt("PunkPiggy", 1); PlayerPrefs.SetInt("LoginType", 1); });
 		play.Do("click StartGame");
 		Round.Start(play, 0, 0, WIN);
-		while (Round.Playable(play) < 0) Touch(play, Round.Deck(play).Last());
-		Touch(play, Round.Playable(play));
+		while (Round.Playable(play) < 0) Round.Touch(play, Round.Deck(play).Last());
+		Round.Touch(play, Round.Playable(play));
 		play.Wait(1.5f);
 		Assert.Equal(1, Private(play, "nCombo"));
 		play.Wait(0.4f);

@@ -5,8 +5,6 @@ using Xunit;
 
 public class StoreTest
 {
-	static string LastSound(Play play) => play.Scene.SoundMgr.GameEffScrMgr.arrPlayedClip.Last().name;
-
 	static void Buy(Play play, int nGoods)
 	{
 		play.Do("click Buy" + nGoods);
@@ -46,7 +44,7 @@ public class StoreTest
 		Assert.Contains("Coin: " + nCoin.ToString("N0"), play.Screen);
 
 		play.Do("click Buy10");
-		Assert.Equal("ButtonError", LastSound(play));
+		Assert.Equal("ButtonError", play.LastSound);
 		Assert.DoesNotContain("BuyTitle:", play.Screen);
 
 		play.Do("click Buy6");
@@ -82,9 +80,9 @@ public class StoreTest
 		play.Do("click GoStore");
 		play.Do("click Buy1");
 		play.Do("click GoHome");
-		Assert.Equal("ButtonError", LastSound(play));
+		Assert.Equal("ButtonError", play.LastSound);
 		play.Do("click GoPiggy");
-		Assert.Equal("ButtonError", LastSound(play));
+		Assert.Equal("ButtonError", play.LastSound);
 		Assert.Contains("== StoreCanvas ==", play.Screen);
 		play.Do("back");
 		Assert.DoesNotContain("GameQuitMsg:", play.Screen);
