@@ -70,8 +70,9 @@ public static class Host
 					return "touched card " + arrWord[1];
 				case "drag": return Drag(Scene, arrWord[1], float.Parse(arrWord[2]));
 				case "back":
+					// A finger holds the key for about a tenth of a second.
 					Input.arrHeldKey.Add(KeyCode.Escape);
-					Engine.Frame();
+					Engine.Run(0.1f);
 					Input.arrHeldKey.Remove(KeyCode.Escape);
 					Engine.Run(0.2f);
 					return "back key";

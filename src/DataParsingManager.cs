@@ -40,8 +40,8 @@ public class DataParsingManager : MonoBehaviour
 
     public void OnClickTestDebug() {
         SetGameData(
-            "version" + DATAFLAG + "0" + DATAFLAG + "100" + DATAFLAG + SENTENCEFLAG +
-            "Logintype" + DATAFLAG + "0" + DATAFLAG + "1" + DATAFLAG + SENTENCEFLAG +
+            "Version" + DATAFLAG + "1" + DATAFLAG + "100" + DATAFLAG + SENTENCEFLAG +
+            "LoginType" + DATAFLAG + "1" + DATAFLAG + "1" + DATAFLAG + SENTENCEFLAG +
             EOF);
     }
 

@@ -28,6 +28,7 @@ public class DestroyParticleController : MonoBehaviour
         // Stopping first makes a retrigger restart the burst from the beginning.
         ParticleSys.Stop();
         ParticleSys.Play();
+        StopCoroutine("AutoStopParticlePlay");
         StartCoroutine("AutoStopParticlePlay");
     }
 

@@ -1318,7 +1318,7 @@ public class GameDataManager : MonoBehaviour
         arrStageCompletionScore[39] = 8000;
         arrStageCompletionScore[40] = 5500;
         arrStageCompletionScore[41] = 6000;
-        arrStageCompletionScore[42] = 6000;
+        arrStageCompletionScore[42] = 6500;
         arrStageCompletionScore[43] = 7000;
         arrStageCompletionScore[44] = 7500;
         arrStageCompletionScore[45] = 8000;

@@ -76,9 +76,9 @@ public class GameManager : MonoBehaviour
     {
         if(Application.platform == RuntimePlatform.Android)
         {
-            // GetKey is true on every frame the key is held, so the back handler can run several
-            // times per press.
-            if(Input.GetKey(KeyCode.Escape))
+            // GetKeyDown is true only on the frame the key goes down, so the back handler runs once
+            // per press.
+            if(Input.GetKeyDown(KeyCode.Escape))
             {
                 OnTouchBackButtonHWKey();           
             }

@@ -35,7 +35,9 @@ public class GoogleAdsManager : MonoBehaviour
         int nHalfScreenHeight = Screen.height / 2;
         Debug.Log(nHalfScreenHeight);
         // Fixed 320x50 banner at the top left. It is hidden immediately below until ShowBanner is
-        // called.
+        // called. A banner from an earlier request is destroyed first.
+        if(AdmobBannerView != null)
+            DestroyBanner();
         AdmobBannerView = new BannerView(strBannerID, new AdSize(320,50), AdPosition.TopLeft);
         AdRequest.Builder builder = new AdRequest.Builder();
         AdRequest request = builder.Build();
@@ -62,6 +64,8 @@ public class GoogleAdsManager : MonoBehaviour
 
     public void RequestInterstitial()
     {
+        if(AdmobInterstitial != null)
+            DestoryInterstitial();
         AdmobInterstitial = new InterstitialAd(strInterstitialID);
         AdRequest.Builder builder = new AdRequest.Builder();
         AdRequest request = builder.Build();

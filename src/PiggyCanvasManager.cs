@@ -529,6 +529,9 @@ public class PiggyCanvasManager : MonoBehaviour
 
         // 뽑기 돼지 Image 회전 초기화
         GachaPiggyImage.gameObject.transform.localRotation = Quaternion.Euler(Vector3.zero);
+        // 두 번째 이펙트 초기화 ( 다음 뽑기 연출이 0에서 시작하도록 )
+        GachaEffImage02.transform.localScale = Vector3.zero;
+        GachaEffImage02.color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
 
         // 뽑기 패널, 보상창 비활성화
         GachaPanelObj.SetActive(false);

@@ -61,8 +61,8 @@ public class PiggyObjManager : MonoBehaviour
         if(GameDataMgr.GetPiggyCollection(nPiggyType) == true)
         {
             arrPiggyObjImage[1].color = Color.white;
-            // This may be called again for a pig that is already collected, and each call starts
-            // another PiggyAnimation coroutine alongside any that are already running.
+            // A pig that is already animating restarts its one animation instead of adding another.
+            StopCoroutine("PiggyAnimation");
             StartCoroutine("PiggyAnimation");
         }
         else

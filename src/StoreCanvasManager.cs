@@ -186,8 +186,8 @@ public class StoreCanvasManager : MonoBehaviour
 
 	public void OnClickOKButtonFromMessagePanel()
 	{
-		// A failed coin check leaves the panel open and the touch block on, so the player can
-		// still cancel.
+		// A failed coin check leaves the panel open, the touch block and the buying flag on, so the
+		// player can still cancel.
 		if( nSelGoodsIdx != 0 && nPrice > GameDataMgr.GetCoin() )
 		{
 			MsgPanelBuyWarningTextObj.SetActive( true );
@@ -195,7 +195,6 @@ public class StoreCanvasManager : MonoBehaviour
 
 			SoundMgr.PlayButtonErrorSound();
 
-			bBuyingFlag = false;
 			return;
 		}
 

@@ -71,6 +71,7 @@ public class TripeaksGameManager : MonoBehaviour
     private bool bMissionCondition = true;  // 현재 유저의 플레이가 던전의 미션을 만족하는 상태인지 확인 (true면 현재 유저의 상태가 던전미션에 만족하는 상태)
     private UndoMode CurUndoMode = UndoMode.None;   // 현재 게임 플레이에서 Undo 아이템이 갖는 모드
     private Vector3 vctUndoPos = Vector3.zero;      // 현재 손에 있는 카드에서 Undo 아이템을 사용했을 때 되돌아 갈 기본 위치
+    private int nUndoCoin;                  // Undo 아이템을 사용했을 때 되돌려야 하는 코인
     private int nUndoScore;                 // 현재 손에 있는 카드에서 Undo 아이템을 사용했을 때 점수를 되되려야 하는 수치(Undo 아이템을 구매한 구매자한테 복원되는 양)
     private float fCurCardHeight = 3f;
     private int nBaseScore = 100;
@@ -622,11 +623,11 @@ public class TripeaksGameManager : MonoBehaviour
             nScore += nBaseScore + (nCombo - 1) * nComboScore;
             GameCanvasMgr.UpdateScore(nScore);
 
-            // This is the amount a later board undo takes back. Combo 1 gives 100 and combo 3
-            // gives 500.
-            nUndoScore = nCombo * 200 - 100;
+            // This is the amount a later board undo takes back: the score and the coins just added.
+            nUndoScore = nBaseScore + (nCombo - 1) * nComboScore;
             // Combo 1 gives 10 coins and combo 3 gives 50.
-            nCoin += nCombo * 20 - 10;
+            nUndoCoin = nCombo * 20 - 10;
+            nCoin += nUndoCoin;
 
             // 보드가 비었으면 게임완료처리 // 보드가 비었지만 마지막 카드를 덱 카드중 하나를 못 골라 오는 경우를 대비해서 덱 카드가 남아있으면 게임을 바로 완료 하지않는다.
             if (BoardCardIdxList.Count <= 0)
@@ -1117,9 +1118,10 @@ public class TripeaksGameManager : MonoBehaviour
                     nCombo = 0;
                     TimeCheckMgr.StopComboTimeCheck();
 
-                    // Takes back the score from the last board play, which nUndoScore recorded at
-                    // that time.
+                    // Takes back the score and coins from the last board play, which nUndoScore and
+                    // nUndoCoin recorded at that time.
                     nScore -= nUndoScore;
+                    nCoin -= nUndoCoin;
                     GameCanvasMgr.CheckScoreForUndo(nScore);
 
                     break;
@@ -1230,6 +1232,7 @@ public class TripeaksGameManager : MonoBehaviour
 
         nCoin += 10;
 
+        bDeleteCardItemMode = false;
         bDoNotTouchFalg = false;
         GameCanvasMgr.SetDoNotTouchButton(false);
 
@@ -1373,6 +1376,12 @@ public class TripeaksGameManager : MonoBehaviour
         bDoNotTouchFalg = true;
         CurUndoMode = UndoMode.None;
         TimeCheckMgr.StopComboTimeCheck();
+
+        // 콤보 미션은 다시 조건을 달성해야 만족 상태가 됨
+        if (bCheckMission == true && CurMissionCondition.Type == MissionType.Combo)
+        {
+            bMissionCondition = false;
+        }
 
         int nNumOfDeckCard = nNumOfAllCard - nNumOfBoardCard - 1;
         DeckCardIdxList.Clear();

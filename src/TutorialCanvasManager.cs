@@ -351,7 +351,7 @@ public class TutorialCanvasManager : MonoBehaviour {
 			GuideText.text = "여기는 너의 입장권을 보여주는 곳이야.\n입장권은 모험할 때마다 세 장씩 소모해.\n2분에 한 장씩 스물 장까지는 무료로 채워지지.";
 
 			arrHUDGuideObj[0].SetActive(true);
-			StartCoroutine(HUDGuideAnimation(0));
+			StartCoroutine("HUDGuideAnimation", 0);
 			break;
 		}
 		case 6: {
@@ -364,7 +364,7 @@ public class TutorialCanvasManager : MonoBehaviour {
 			arrHUDGuideObj[0].transform.localScale = Vector3.one;
 			arrHUDGuideObj[0].SetActive(false);
 			arrHUDGuideObj[1].SetActive(true);
-			StartCoroutine(HUDGuideAnimation(1));
+			StartCoroutine("HUDGuideAnimation", 1);
 			break;
 		}
 		case 7: {
@@ -398,7 +398,7 @@ public class TutorialCanvasManager : MonoBehaviour {
 			GuideText.text = "\n여기는 게임 진행 시간을 보여주는 곳이고.\n";
 			
 			arrHUDGuideObj[2].SetActive(true);
-			StartCoroutine(HUDGuideAnimation(2));
+			StartCoroutine("HUDGuideAnimation", 2);
 			break;
 		}
 		case 11: {
@@ -409,7 +409,7 @@ public class TutorialCanvasManager : MonoBehaviour {
 			arrHUDGuideObj[2].transform.localScale = Vector3.one;
 			arrHUDGuideObj[2].SetActive(false);
 			arrHUDGuideObj[3].SetActive(true);
-			StartCoroutine(HUDGuideAnimation(3));
+			StartCoroutine("HUDGuideAnimation", 3);
 			break;
 		}
 		case 12: {
@@ -420,7 +420,7 @@ public class TutorialCanvasManager : MonoBehaviour {
 			arrHUDGuideObj[3].transform.localScale = Vector3.one;
 			arrHUDGuideObj[3].SetActive(false);
 			arrHUDGuideObj[4].SetActive(true);
-			StartCoroutine(HUDGuideAnimation(4));
+			StartCoroutine("HUDGuideAnimation", 4);
 			break;
 		}
 		case 13: {

@@ -38,6 +38,11 @@ public class ItemTest
 			Assert.Equal("★ 모든 아이템 사용하지 않고 클리어하기", play.Scene.GameCanvasMgr.arrMissionText[1].text);
 			int nHand = Round.Hand(play);
 			play.Do("click ItemJoker");
+			// A back press held through several frames while the joker runs is refused once.
+			var arrPlayed = play.Scene.SoundMgr.GameEffScrMgr.arrPlayedClip;
+			int nPlayed = arrPlayed.Count;
+			play.Do("back");
+			Assert.Equal(new[] { "ButtonError" }, arrPlayed.Skip(nPlayed).Select(c => c.name));
 			play.Wait(0.5f);
 			Assert.True(play.Scene.arrCard[nHand].IsJokerCard());
 			Assert.Equal("☆ 모든 아이템 사용하지 않고 클리어하기", play.Scene.GameCanvasMgr.arrMissionText[1].text);
@@ -113,6 +118,13 @@ public class ItemTest
 		Assert.Equal(CardState.Current, play.Scene.arrCard[nCard].GetCardState());
 		Assert.Equal(nHand, Round.Hand(play));
 		Assert.Equal(100, Peek.Field<int>(play.Scene.TripeaksGameMgr, "nScore"));
+
+		// The delete mode ends with its card: a touch while the deck card is shown removes nothing.
+		play.Do("click ItemShowDeckCard");
+		nCard = Round.Board(play).First(n => play.Scene.arrCard[n].IsCardOpen());
+		Round.Touch(play, nCard);
+		Assert.Contains(nCard, Round.Board(play));
+		play.Wait(2.3f);
 
 		List<int> arrBefore = Round.Board(play).ToList();
 		play.Do("click ItemMixCard");

@@ -59,6 +59,8 @@ public class PiggyTest
 			Assert.Equal("축하합니다!!! " + strName + "와 친구가 되셨어요~", play.Scene.PiggyCanvasMgr.GachaOverlapText.text);
 			Assert.True(play.Scene.GameDataMgr.GetPiggyCollection(nPiggy));
 			play.Do("click GachaOK");
+			Assert.True(play.Scene.PiggyCanvasMgr.GachaEffImage02.transform.localScale == Vector3.zero);
+			Assert.Equal(0f, play.Scene.PiggyCanvasMgr.GachaEffImage02.color.a);
 			play.Wait(0.5f);
 			Assert.Equal(0.6f, play.Scene.SoundMgr.MainBGMSrcMgr.volume, 3);
 			Assert.Equal(strName, Info(play, 0));

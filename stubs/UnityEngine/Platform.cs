@@ -48,7 +48,17 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static HashSet<KeyCode> arrHeldKey = new HashSet<KeyCode>();
+		static HashSet<KeyCode> arrLastHeldKey = new HashSet<KeyCode>();
+		static HashSet<KeyCode> arrDownKey = new HashSet<KeyCode>();
 		public static bool GetKey(KeyCode key) => arrHeldKey.Contains(key);
+		/// <summary>True only on the frame the key went down.</summary>
+		public static bool GetKeyDown(KeyCode key) => arrDownKey.Contains(key);
+
+		internal static void NextFrame()
+		{
+			arrDownKey = new HashSet<KeyCode>(arrHeldKey.Except(arrLastHeldKey));
+			arrLastHeldKey = new HashSet<KeyCode>(arrHeldKey);
+		}
 	}
 
 	public static class Debug
