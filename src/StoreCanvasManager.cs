@@ -42,7 +42,7 @@ public class StoreCanvasManager : MonoBehaviour
 	{
 		// Goods are laid out in columns of 200 units per 1165 pixels of screen width; at 1165
 		// pixels wide, item 3 sits 600 units to the right.
-		float fCellSize = (float) Screen.width * 200.0f / 1165.0f;
+		float fCellSize = Screen.width * 200.0f / 1165.0f;
 
 		for( int i = 0; i < arrGoodsObjRectTrans.Length; i++)
 		{

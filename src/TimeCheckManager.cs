@@ -197,7 +197,7 @@ public class TimeCheckManager : MonoBehaviour {
                     // Advances the stored target by whole intervals so the leftover part of the
                     // current interval carries over. From the example above, 10:00 plus 9 minutes
                     // gives 10:09, two minutes after now.
-                    System.DateTime NewTicketTargetDateTime = LastTicketDateTime.AddMinutes(3.0 * (double)iGetNum);
+                    System.DateTime NewTicketTargetDateTime = LastTicketDateTime.AddMinutes(3.0 * iGetNum);
                     GameDataMgr.SetTicketTargetDateTime (NewTicketTargetDateTime);
                     ResetTicketTargetDateTime ();
                     

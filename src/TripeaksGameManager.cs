@@ -886,7 +886,7 @@ public class TripeaksGameManager : MonoBehaviour
         if(GameDataMgr.GetScoreBonusOpen())
         {
             // Adds 10%, truncated. For example, 1505 becomes 1655.
-            nFinalScore += (int)((float)nFinalScore * 0.1f);
+            nFinalScore += (int)(nFinalScore * 0.1f);
         }
 
         // 구한 스코어가 보드판의 원하는 스코어보다 높다 스코어 조건을 만족하는 경우
