@@ -59,9 +59,7 @@ public class DataParsingManager : MonoBehaviour
     /// </summary>
     private string ParsingData(string strFlag,string strData)
     {
-        string strReturnData = strData;
-        string result = strReturnData.Substring(0, strReturnData.IndexOf(strFlag)+ strFlag.Length);
-        return result;
+        return strData.Substring(0, strData.IndexOf(strFlag)+ strFlag.Length);
     }
 
     /// <summary>

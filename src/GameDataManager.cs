@@ -233,9 +233,7 @@ public class GameDataManager : MonoBehaviour
         }
         else
         {
-            long dtLong = Convert.ToInt64( strDT );
-            DateTime strToDT = DateTime.FromBinary( dtLong );
-            return strToDT;
+            return DateTime.FromBinary( Convert.ToInt64( strDT ) );
         }
     }
     public void AddTicket( int nAddedTicketNum )
@@ -305,9 +303,7 @@ public class GameDataManager : MonoBehaviour
         }
         else
         {
-            long dtLong = Convert.ToInt64( strDT );
-            DateTime strToDT = DateTime.FromBinary( dtLong );
-            return strToDT;
+            return DateTime.FromBinary( Convert.ToInt64( strDT ) );
         }
     }
     public int GetMaximumNumberOfTicket ()
@@ -1030,9 +1026,7 @@ public class GameDataManager : MonoBehaviour
         }
         else
         {
-            long dtLong = Convert.ToInt64( strDT );
-            DateTime strToDT = DateTime.FromBinary( dtLong );
-            return strToDT;
+            return DateTime.FromBinary( Convert.ToInt64( strDT ) );
         }
     }
     public bool GetGachaGiftOpen ()
@@ -1061,9 +1055,7 @@ public class GameDataManager : MonoBehaviour
         }
         else
         {
-            long dtLong = Convert.ToInt64( strDT );
-            DateTime strToDT = DateTime.FromBinary( dtLong );
-            return strToDT;
+            return DateTime.FromBinary( Convert.ToInt64( strDT ) );
         }
     }
     public bool GetUndoGiftOpen ()
@@ -1092,9 +1084,7 @@ public class GameDataManager : MonoBehaviour
         }
         else
         {
-            long dtLong = Convert.ToInt64( strDT );
-            DateTime strToDT = DateTime.FromBinary( dtLong );
-            return strToDT;
+            return DateTime.FromBinary( Convert.ToInt64( strDT ) );
         }
     }
     /// <summary>
