@@ -40,8 +40,8 @@ public class DataParsingManager : MonoBehaviour
 
     public void OnClickTestDebug() {
         SetGameData(
-            "Version" + DATAFLAG + "1" + DATAFLAG + "100" + DATAFLAG + SENTENCEFLAG +
-            "LoginType" + DATAFLAG + "1" + DATAFLAG + "1" + DATAFLAG + SENTENCEFLAG +
+            "Version" + DATAFLAG + INTEGER_TYPE + DATAFLAG + "100" + DATAFLAG + SENTENCEFLAG +
+            "LoginType" + DATAFLAG + INTEGER_TYPE + DATAFLAG + "1" + DATAFLAG + SENTENCEFLAG +
             EOF);
     }
 

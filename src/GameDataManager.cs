@@ -45,7 +45,7 @@ public class GameDataManager : MonoBehaviour
         // written.
         if ( !PlayerPrefs.HasKey( "Ticket" ) )
         {
-            PlayerPrefs.SetInt( "Ticket", 20 );
+            PlayerPrefs.SetInt( "Ticket", nMaxTicket );
         }
         if ( !PlayerPrefs.HasKey( "TicketTgtDT" ) )
         {
@@ -1460,7 +1460,7 @@ public class GameDataManager : MonoBehaviour
         nNumOfBoardCard = arrNumOfBoardCard[nDungeonIdx];
 
         //  해당 스테이지의 완벽한 스테이지 클리어 점수 조건
-        int nStageArrayIdx = nDungeonIdx * 10 + nStageIdx;
+        int nStageArrayIdx = nDungeonIdx * nMaxStageIdx + nStageIdx;
         nCompletionScore = arrStageCompletionScore[nStageArrayIdx];
     }
     public void GetDungeonMissionInformation ( int nDungeonIdx, int nStageIdx, ref MissionCondition Condition )
