@@ -11,7 +11,7 @@ public class PiggyObjManager : MonoBehaviour
     /// <summary>
     /// This holds the pig's index in GameDataManager, which is passed to GetPiggyCollection.
     /// </summary>
-    private int                 nPiggyType;             // 돼지 인덱스
+    private int                 nCurPiggyIdx;           // 돼지 인덱스
     private bool                bStopAnimation;         // 돼지 행동 종료 여부
 
     private void Awake()
@@ -25,7 +25,7 @@ public class PiggyObjManager : MonoBehaviour
     public void SetPiggyIndex(int nPiggyIdx , Sprite BGSprite)
     { 
         // 돼지 인덱스 설정
-        nPiggyType = nPiggyIdx;
+        nCurPiggyIdx = nPiggyIdx;
         // 배경 스프라이트 설정
         arrPiggyObjImage[0].sprite = BGSprite;
     }
@@ -58,7 +58,7 @@ public class PiggyObjManager : MonoBehaviour
     //  돼지 오브젝트로 돼지 수집 여부가 변경되면 해당 객체의 정보를 갱신
     public void UpdatePiggyObject()
     {
-        if(GameDataMgr.GetPiggyCollection(nPiggyType) == true)
+        if(GameDataMgr.GetPiggyCollection(nCurPiggyIdx) == true)
         {
             arrPiggyObjImage[1].color = Color.white;
             // A pig that is already animating restarts its one animation instead of adding another.
