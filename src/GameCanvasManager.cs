@@ -298,13 +298,12 @@ public class GameCanvasManager : MonoBehaviour
     }
 
     /// <summary>
-    /// dGameTimeAsMin is compared with a limit in seconds, so callers must pass a value in the same
-    /// unit as nLimitedTimeSec.
+    /// dGameTimeAsSec is compared with the limit in seconds, nLimitedTimeSec.
     /// </summary>
-    public void UpdateGameTime(string strGameTime, double dGameTimeAsMin)
+    public void UpdateGameTime(string strGameTime, double dGameTimeAsSec)
     {
         TimeText.text = strGameTime;
-        dGameTime = dGameTimeAsMin;
+        dGameTime = dGameTimeAsSec;
 
         //9번 스테이지인 경우
         if(nCurStageIdx == 9)
