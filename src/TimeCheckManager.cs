@@ -379,28 +379,28 @@ public class TimeCheckManager : MonoBehaviour {
     /// </summary>
     private string GetTripeaksGameTime(System.DateTime CurDT)
     {
-        string RemainTime = string.Empty;
+        string GameTime = string.Empty;
 
-        int RemainTimeHours = (int)((CurDT - StartTripeaksGameDT).TotalHours);
-        int RemainTimeMinutes = (int)((CurDT - StartTripeaksGameDT).TotalMinutes);
-        int RemainTimeSeconds = (int)((CurDT - StartTripeaksGameDT).TotalSeconds);
+        int GameTimeHours = (int)((CurDT - StartTripeaksGameDT).TotalHours);
+        int GameTimeMinutes = (int)((CurDT - StartTripeaksGameDT).TotalMinutes);
+        int GameTimeSeconds = (int)((CurDT - StartTripeaksGameDT).TotalSeconds);
 
-        if (RemainTimeHours > 0)
+        if (GameTimeHours > 0)
         {
-            RemainTime = RemainTimeHours.ToString () + "시간";
-            if ((RemainTimeMinutes - (RemainTimeHours * 60)) > 0)
+            GameTime = GameTimeHours.ToString () + "시간";
+            if ((GameTimeMinutes - (GameTimeHours * 60)) > 0)
             {
-                RemainTime += (RemainTimeMinutes - (RemainTimeHours * 60)).ToString () + "분";
+                GameTime += (GameTimeMinutes - (GameTimeHours * 60)).ToString () + "분";
             }
-        } else if (RemainTimeMinutes > 0)
+        } else if (GameTimeMinutes > 0)
         {
-            RemainTime = RemainTimeMinutes.ToString () + "분";
-            RemainTime += (RemainTimeSeconds - RemainTimeMinutes * 60).ToString () + "초";
+            GameTime = GameTimeMinutes.ToString () + "분";
+            GameTime += (GameTimeSeconds - GameTimeMinutes * 60).ToString () + "초";
         } else
         {
-            RemainTime = RemainTimeSeconds.ToString () + "초";
+            GameTime = GameTimeSeconds.ToString () + "초";
         }
-        return RemainTime;
+        return GameTime;
     }
     /// <summary>
     /// Stops refilling and refreshes the ticket HUD so the remaining-time text is not left showing.
