@@ -494,8 +494,8 @@ public class GameCanvasManager : MonoBehaviour
 
         MissionTitleText.text = (nDungeonIdx + 1).ToString() + "-" + (nCurStageIdx + 1).ToString() + " 스테이지 미션";
         //현재 난이도/스테이지에 해당하는 점수와 미션 가져오기
-        int nDifficulty = 0;
-        GameDataMgr.GetDungeonInformation(nDungeonIdx, nStageIdx, ref nDifficulty, ref nCompletionScore);
+        int nNumOfBoardCard = 0;
+        GameDataMgr.GetDungeonInformation(nDungeonIdx, nStageIdx, ref nNumOfBoardCard, ref nCompletionScore);
 
         arrMissionText[0].text = "☆ " + nCompletionScore.ToString("N0") + "점 이상 득점하기";
         arrMissionText[0].color = MissionReadyColor;
@@ -1125,7 +1125,7 @@ public class GameCanvasManager : MonoBehaviour
 
         // The text floats up while fading 0.05 alpha per step, about 20 steps, then returns to
         // where it was.
-        Vector3 vctOrgPops = GameOverWarningText.transform.localPosition;
+        Vector3 vctOrgPos = GameOverWarningText.transform.localPosition;
         while (true)
         {
             Vector3 vctPos = GameOverWarningText.transform.localPosition;
@@ -1141,7 +1141,7 @@ public class GameCanvasManager : MonoBehaviour
             }
             yield return new WaitForSeconds(0.01f);
         }
-        GameOverWarningText.transform.localPosition = vctOrgPops;
+        GameOverWarningText.transform.localPosition = vctOrgPos;
         GameOverWarningText.gameObject.SetActive(false);
 
         yield return null;
