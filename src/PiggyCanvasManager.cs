@@ -47,57 +47,57 @@ public class PiggyCanvasManager : MonoBehaviour
 
 
         // 돼지 스프라이트 초기화
-        Sprite[] spCat = Resources.LoadAll<Sprite>("Piggy/Piggy01");
-        Sprite[] spCoin = Resources.LoadAll<Sprite>("Piggy/Piggy02");
-        Sprite[] spBomb = Resources.LoadAll<Sprite>("Piggy/Piggy03");
-        Sprite[] spBomb2 = Resources.LoadAll<Sprite>("Piggy/Piggy04");
-        Sprite[] spCannon = Resources.LoadAll<Sprite>("Piggy/Piggy05");
+        Sprite[] spPiggy01 = Resources.LoadAll<Sprite>("Piggy/Piggy01");
+        Sprite[] spPiggy02 = Resources.LoadAll<Sprite>("Piggy/Piggy02");
+        Sprite[] spPiggy03 = Resources.LoadAll<Sprite>("Piggy/Piggy03");
+        Sprite[] spPiggy04 = Resources.LoadAll<Sprite>("Piggy/Piggy04");
+        Sprite[] spPiggy05 = Resources.LoadAll<Sprite>("Piggy/Piggy05");
 
-        int nSpCatLength = spCat.Length;
-        int nSpCoinLength = spCoin.Length;
-        int nSpBombLength = spBomb.Length;
-        int nSpBombLength2 = spBomb2.Length;
-        int nSpCannonLength = spCannon.Length;
+        int nSpPiggy01Length = spPiggy01.Length;
+        int nSpPiggy02Length = spPiggy02.Length;
+        int nSpPiggy03Length = spPiggy03.Length;
+        int nSpPiggy04Length = spPiggy04.Length;
+        int nSpPiggy05Length = spPiggy05.Length;
 
         // The combined array is laid out as four sprites per pig, so pig i's frames sit at i * 4
         // to i * 4 + 3; the Start loop below reads them that way.
-        int nPiggySpriteLength = nSpCatLength
-                                + nSpCoinLength
-                                + nSpBombLength
-                                + nSpBombLength2
-                                + nSpCannonLength;
+        int nPiggySpriteLength = nSpPiggy01Length
+                                + nSpPiggy02Length
+                                + nSpPiggy03Length
+                                + nSpPiggy04Length
+                                + nSpPiggy05Length;
         arrPiggySprite = new Sprite[nPiggySpriteLength];
 
         // Offsets are multiples of the first sheet's length, so the first four sheets must each
-        // hold at least nSpCatLength sprites or the copy below throws; only the last sheet may
+        // hold at least nSpPiggy01Length sprites or the copy below throws; only the last sheet may
         // differ in length.
-        int nIdxOffSet01 = nSpCatLength;
-        int nIdxOffSet02 = nSpCatLength * 2;
-        int nIdxOffSet03 = nSpCatLength * 3;
-        int nIdxOffSet04 = nSpCatLength * 4;
+        int nIdxOffSet01 = nSpPiggy01Length;
+        int nIdxOffSet02 = nSpPiggy01Length * 2;
+        int nIdxOffSet03 = nSpPiggy01Length * 3;
+        int nIdxOffSet04 = nSpPiggy01Length * 4;
 
         // The first four sheets are copied in one loop on the assumption that they share the first
-        // sheet's length, and spCoin, spBomb and spBomb2 are indexed by that same i.
-        for (int i = 0; i < nSpCatLength; ++i)
+        // sheet's length, and spPiggy02, spPiggy03 and spPiggy04 are indexed by that same i.
+        for (int i = 0; i < nSpPiggy01Length; ++i)
         {
-            arrPiggySprite[i] = spCat[i];
-            arrPiggySprite[i + nIdxOffSet01] = spCoin[i];
-            arrPiggySprite[i + nIdxOffSet02] = spBomb[i];
-            arrPiggySprite[i + nIdxOffSet03] = spBomb2[i];
+            arrPiggySprite[i] = spPiggy01[i];
+            arrPiggySprite[i + nIdxOffSet01] = spPiggy02[i];
+            arrPiggySprite[i + nIdxOffSet02] = spPiggy03[i];
+            arrPiggySprite[i + nIdxOffSet03] = spPiggy04[i];
         }
 
         // The last sheet is copied on its own because it is the only one whose length may differ
         // from the first.
-        for (int i = 0; i < nSpCannonLength; ++i)
+        for (int i = 0; i < nSpPiggy05Length; ++i)
         {
-            arrPiggySprite[i + nIdxOffSet04] = spCannon[i];
+            arrPiggySprite[i + nIdxOffSet04] = spPiggy05[i];
         }
 
-        spCat.Initialize();
-        spCoin.Initialize();
-        spBomb.Initialize();
-        spBomb2.Initialize();
-        spCannon.Initialize();
+        spPiggy01.Initialize();
+        spPiggy02.Initialize();
+        spPiggy03.Initialize();
+        spPiggy04.Initialize();
+        spPiggy05.Initialize();
 
         // 뽑기 연출 스프라이트 초기화
         Sprite[] spGachaEff01 = Resources.LoadAll<Sprite>("Effect/GachaEffect01_1");
