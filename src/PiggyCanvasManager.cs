@@ -156,7 +156,7 @@ public class PiggyCanvasManager : MonoBehaviour
         // 초기화시 보상 효과 패널의 내용을 초기화 한다.
         SummaryPanelMgr.UpdateAllTabControll();
         // 초기화시 첫번째 탭 버튼의 이미지 전환을 수행한다.
-        SummaryPanelMgr.OnClickPanelButton(1);
+        SummaryPanelMgr.OnClickPanelButton((int)PanelIdx.BasePiggy);
 
         // 뽑기 연출을 초기화한다.
         GachaIconImgObj.transform.localScale = Vector3.zero;
